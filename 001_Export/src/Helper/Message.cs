@@ -1,0 +1,14 @@
+namespace Export.Helper
+{
+    /// <summary>
+    /// Requests the export window sends its view; none carry data.
+    /// </summary>
+    public enum Message
+    {
+        ShowSavedFile,
+        ShowUnauthorizedAccessDialog,
+        ShowUnsupportedFileFormatDialog,
+        CloseWindow,
+        ShowExportArtworkDialog
+    }
+}
