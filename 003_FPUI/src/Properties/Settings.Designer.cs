@@ -12,5 +12,16 @@ namespace FP.UI.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        ///   The address whose text is the newest version's number, read by FPCommands.Update.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://freehand/update/version.txt")]
+        public string UpdateAddress {
+            get {
+                return ((string)(this["UpdateAddress"]));
+            }
+        }
     }
 }

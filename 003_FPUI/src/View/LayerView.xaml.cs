@@ -2,8 +2,6 @@ using System.Windows;
 using FP.Core;
 using FP.Core.ViewModel;
 using DSDrawing.Core.ViewModel;
-using DSDrawing.Core.ViewModel.CanvasViewModel;
-using DSDrawing.Core.ViewModel.LayersViewModel;
 using FileManager;
 
 namespace FP.UI.View

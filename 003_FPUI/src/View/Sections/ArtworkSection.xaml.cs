@@ -81,8 +81,8 @@ namespace FP.UI.View.Sections
         private void artworkSection_KeyDown(object sender, KeyEventArgs e)
         {
             // Only a bare E toggles the eraser, so Ctrl+E, Shift+E and other shortcuts that use
-            // the E key pass through untouched.
-            if (e.Key == Key.E && Keyboard.Modifiers == ModifierKeys.None)
+            // the E key pass through untouched, and so does an E typed with the text tool.
+            if (e.Key == Key.E && Keyboard.Modifiers == ModifierKeys.None && !(e.OriginalSource is TextBox))
             {
                 // When the eraser is already active, E flips between point and stroke erasing; any
                 // other eraser type is left as it is.
