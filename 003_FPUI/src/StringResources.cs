@@ -1,3 +1,5 @@
+using FileManager;
+
 namespace FP.UI
 {
 	/// <summary>
@@ -5,7 +7,7 @@ namespace FP.UI
 	/// </summary>
 	public static class StringResources
 	{
-		public const string Artworkfileextension = "Artwork (*.isf)|*.isf";
+		public const string Artworkfileextension = "Artwork (*" + ArtworkFile.Extension + ")|*" + ArtworkFile.Extension;
 		// ArtworkSection.ShowExportArworkDialog reads the format from this order.
 		public const string SaveFileFilter = "Bitmap (*.bmp)|*.bmp|JPEG (*.jpg)|*.jpg|GIF (*.gif)|*.gif|PNG (*.png)|*.png|TIFF (*.tif)|*.tif";
 		public const string ExportArtWork = "Export Artwork";
@@ -15,7 +17,7 @@ namespace FP.UI
 		public const string WarningUnauthorizedFile1 = " is denied.";
 		public const string WarningUnauthorizedMessageTitle = "Access Denied";
 		public const string WarningUnsupportedFile = "is not an artwork, or it can't be read.";
-		public const string WarningUnsupportedFile1 = "Only artwork files (*.isf) can be opened.";
+		public const string WarningUnsupportedFile1 = "Only artwork files (*" + ArtworkFile.Extension + ") can be opened.";
 		public const string WarningUnsupportedMessageTitle = "Unsupported File";
 		public const string WarningUnableToExport = "The artwork could not be exported: it has no strokes, or the file could not be written.";
 		public const string WarningUnableToExportMessageTitle = "Unable to Export";
