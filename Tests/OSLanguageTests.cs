@@ -8,6 +8,7 @@ namespace Tests
         [Theory]
         [InlineData(1033, "en-US")]
         [InlineData(2057, "en-GB")]
+        [InlineData(1070, "hsb")]
         public void LanguageIdGivesItsCultureName(int id, string name)
         {
             Assert.Equal(name, OSLanguage.LanguageTable[id]);

@@ -78,7 +78,7 @@ namespace ErrorReporter
 			OSLanguage.LanguageTable.Add(1065, "fa");
 			OSLanguage.LanguageTable.Add(1066, "vi");
 			OSLanguage.LanguageTable.Add(1069, "eu");
-			OSLanguage.LanguageTable.Add(1070, "dsb");
+			OSLanguage.LanguageTable.Add(1070, "hsb");
 			OSLanguage.LanguageTable.Add(1071, "mk");
 			OSLanguage.LanguageTable.Add(1072, "st");
 			OSLanguage.LanguageTable.Add(1073, "ts");
