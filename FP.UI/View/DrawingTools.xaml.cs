@@ -35,7 +35,7 @@ namespace FP.UI.View
         {
             this.InitializeComponent();
         }
-        private void tbtnFirstColorSelectionButton_MouseDoubleClick(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void tbtnFirstColorSelectionButton_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             if (this.colorDialog == null)
             {
@@ -45,7 +45,7 @@ namespace FP.UI.View
             // Assumes each swatch background is a SolidColorBrush; any other brush makes this cast
             // throw. Seeding the dialog with the swatch colour lets it start from the current
             // colour.
-            var backColor = ((SolidColorBrush)((ToggleButton)e).Background).Color;
+            var backColor = ((SolidColorBrush)((ToggleButton)sender).Background).Color;
             this.colorDialog.Color = System.Drawing.Color.FromArgb(
                 backColor.A, backColor.R, backColor.G, backColor.B);
 
@@ -59,35 +59,35 @@ namespace FP.UI.View
                                   this.colorDialog.Color.R,
                                   this.colorDialog.Color.G,
                                   this.colorDialog.Color.B);
-                ((ToggleButton)e).Background = new SolidColorBrush(c);
+                ((ToggleButton)sender).Background = new SolidColorBrush(c);
 
                 if (this.ViewModel != null && this.ViewModel.SelectToolColorCommand.CanExecute(null))
-                    this.ViewModel.SelectToolColorCommand.Execute(((((SolidColorBrush)((ToggleButton)e).Background)).Color));
+                    this.ViewModel.SelectToolColorCommand.Execute(((SolidColorBrush)((ToggleButton)sender).Background).Color);
             }
         }
 
-        private void tbtnEraser_KeyDown(object e, System.Windows.Input.KeyEventArgs i)
+        private void tbtnEraser_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
             // The keyboard menu key picks the current eraser type; Handled stays false so the
             // context menu still opens.
-            if (i.Key == Key.Apps)
+            if (e.Key == Key.Apps)
             {
                 ViewModel.SelectEraserTypeCommand.Execute(ViewModel.EraserType);
-                i.Handled = false;
+                e.Handled = false;
             }
         }
 
-        private void EraserButton_OnChecked(object e, RoutedEventArgs i)
+        private void EraserButton_OnChecked(object sender, RoutedEventArgs e)
         {
-            SwitchCheckedToggle((ToggleButton) e);
+            SwitchCheckedToggle((ToggleButton) sender);
         }
 
-        private void firstColorButton_Checked(object e, RoutedEventArgs i)
+        private void firstColorButton_Checked(object sender, RoutedEventArgs e)
         {
-            CheckColorBox((ToggleButton) e);
+            CheckColorBox((ToggleButton) sender);
         }
 
-        private void IsLoaded(object e, RoutedEventArgs i)
+        private void IsLoaded(object sender, RoutedEventArgs e)
         {
             if (!this.isLoaded)
             {
@@ -100,9 +100,9 @@ namespace FP.UI.View
                     // Keeps the tool toggles and size sliders in step with the view model when the
                     // tool changes from elsewhere. An eraser that is not a PointEraserTool leaves
                     // the sliders as they were.
-                    ViewModel.PropertyChanged += (t, from) =>
+                    ViewModel.PropertyChanged += (source, args) =>
                     {
-                        if (from.PropertyName == "SelectedTool")
+                        if (args.PropertyName == "SelectedTool")
                         {
                             if (ViewModel.SelectedTool is BrushTool)
                             {
@@ -140,17 +140,16 @@ namespace FP.UI.View
         /// Clicking a checked toggle would uncheck it; forcing IsChecked back to true keeps one
         /// tool or colour always selected.
         /// </summary>
-        private void ButtonBase_OnClick(object e, RoutedEventArgs i)
+        private void ButtonBase_OnClick(object sender, RoutedEventArgs e)
         {
-            ((ToggleButton) e).IsChecked = true;
+            ((ToggleButton) sender).IsChecked = true;
         }
 
-        private void Eraser_PreviewMouseDoubleClick(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void Eraser_PreviewMouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // Shows the menu only when the left button is still down at the double-click.
             if (Mouse.LeftButton == MouseButtonState.Pressed)
                 this.ShowMenu();
-            return;
         }
 
         private void ShowMenu()
@@ -161,7 +160,6 @@ namespace FP.UI.View
             this.btnWithContextMenu.ContextMenu.PlacementTarget = this.btnWithContextMenu;
             this.btnWithContextMenu.ContextMenu.IsOpen = true;
             this.btnWithContextMenu.ContextMenu.Placement = System.Windows.Controls.Primitives.PlacementMode.Right;
-            return;
         }
 
         /// <summary>
@@ -218,16 +216,16 @@ namespace FP.UI.View
             // System.Timers.Timer raises Elapsed on a thread-pool thread, so opening the menu must
             // be marshalled to the UI thread. Invoke blocks until the menu is shown; Stop then
             // makes the hold fire once per press.
-            Dispatcher.Invoke(new Action((() => { this.ShowMenu(); })));
+            Dispatcher.Invoke(this.ShowMenu);
             this.timer.Stop();
         }
 
-        private void btn_PreviewMouseLeftButtonDown(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void btn_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (i.LeftButton == MouseButtonState.Pressed)
+            if (e.LeftButton == MouseButtonState.Pressed)
             {
                 this.ViewModel.SelectEraserTypeCommand.Execute(this.ViewModel.EraserType);
-                this.SwitchCheckedToggle((ToggleButton)e);
+                this.SwitchCheckedToggle((ToggleButton)sender);
                 // Starts the hold timer; release, leaving the button or losing capture stops it,
                 // so only an unbroken 500 ms press reaches ShowMenu.
                 this.timer.Start();
@@ -235,41 +233,41 @@ namespace FP.UI.View
 
         }
 
-        private void btn_PreviewMouseLeftButtonUp(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void btn_PreviewMouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.timer.Stop();
         }
 
-        private void btn_OnMouseLeave(object e, System.Windows.Input.MouseEventArgs i)
+        private void btn_OnMouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             this.timer.Stop();
         }
 
-        private void btn_OnLostMouseCapture(object e, System.Windows.Input.MouseEventArgs i)
+        private void btn_OnLostMouseCapture(object sender, System.Windows.Input.MouseEventArgs e)
         {
             this.timer.Stop();
         }
 
-        private void tbtnEraser_MouseRightButtonUp(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void tbtnEraser_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            i.Handled = true;
+            e.Handled = true;
         }
 
         /// <summary>
         /// Marks right-button-up handled for the whole palette.
         /// </summary>
-        private void DrawingTools_OnMouseRightButtonUp(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void DrawingTools_OnMouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            i.Handled = true;
+            e.Handled = true;
         }
 
         /// <summary>
         /// Handled here stops the right-button-up event from reaching the eraser and this control.
         /// </summary>
-        private void tbtnEraser_PreviewMouseRightButtonUp(object e, System.Windows.Input.MouseButtonEventArgs i)
+        private void tbtnEraser_PreviewMouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.ShowMenu();
-            i.Handled = true;
+            e.Handled = true;
         }
     }
 }
