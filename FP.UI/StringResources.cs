@@ -8,7 +8,7 @@ namespace FP.UI
 	public static class StringResources
 	{
 		public const string Artworkfileextension = "Artwork (*" + ArtworkFile.Extension + ")|*" + ArtworkFile.Extension;
-		// ArtworkSection.ShowExportArworkDialog reads the format from this order.
+		// ArtworkSection.ShowExportArtworkDialog reads the format from this order.
 		public const string SaveFileFilter = "Bitmap (*.bmp)|*.bmp|JPEG (*.jpg)|*.jpg|GIF (*.gif)|*.gif|PNG (*.png)|*.png|TIFF (*.tif)|*.tif";
 		public const string ExportArtWork = "Export Artwork";
 		public const string WarningSaveMessage = "The artwork has unsaved changes. Save them first?";

@@ -86,8 +86,7 @@ namespace FP.UI.View
 
 		private void sketchpadInkCanvas_StrokesReplaced(object sender, InkCanvasStrokesReplacedEventArgs e)
 		{
-			StrokeCollection colStrokes = e.PreviousStrokes;
-			colStrokes.StrokesChanged -= Strokes_StrokesChanged;
+			e.PreviousStrokes.StrokesChanged -= Strokes_StrokesChanged;
 			// The canvas can swap in a new StrokeCollection; the handler moves with it so only the
 			// current collection reports changes to the view model.
 			sketchpadInkCanvas.Strokes.StrokesChanged += Strokes_StrokesChanged;
@@ -97,9 +96,7 @@ namespace FP.UI.View
 			DrawingAttributesReplacedEventArgs e)
 		{
 			//Replacing drawing attribute events
-			DrawingAttributes attributesPrevious = e.PreviousDrawingAttributes;
-
-			attributesPrevious.AttributeChanged -= DrawingAttributesChanged;
+			e.PreviousDrawingAttributes.AttributeChanged -= DrawingAttributesChanged;
 			// Same move for drawing attributes, so brush changes keep resizing the cursor.
 			sketchpadInkCanvas.DefaultDrawingAttributes.AttributeChanged += DrawingAttributesChanged;
 		}
@@ -313,9 +310,9 @@ namespace FP.UI.View
 			return System.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
 		}
 
-		private bool NotNeedBorder(System.Drawing.Color status1Age)
+		private bool NotNeedBorder(System.Drawing.Color color)
 		{
-			if (status1Age.R < 30 || status1Age.G < 30 || status1Age.B < 30)
+			if (color.R < 30 || color.G < 30 || color.B < 30)
 				return true;
 
 			return false;

@@ -54,23 +54,23 @@ namespace FP.UI.View.Sections
             // and ExportFormat. Registration happens on Loaded, so the DataContext must already be
             // an ArtworkSectionViewModel by then.
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_OPEN_MESSAGE.ToString(),
-                new Action(ShowOpenFileDialog));
+                ShowOpenFileDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_SAVE_MESSAGE.ToString(),
-                new Action(ShowSaveFileDialog));
+                ShowSaveFileDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_CONFIRM_MESSAGE.ToString(),
-                new Action(ShowConfirmationDialog));
+                ShowConfirmationDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_REMOVE_ARTWORK_REFERENCE_MESSAGE.ToString(),
-                new Action(ShowRemoveArtworkReferenceConfirmationDialog));
+                ShowRemoveArtworkReferenceConfirmationDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_UNAUTHORIZED_FILE_MESSAGE.ToString(),
-                new Action(ShowUnauthorizedFileDialog));
+                ShowUnauthorizedFileDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_ARTWORK_EXPORT_MESSAGE.ToString(),
-                new Action(ShowExportArworkDialog));
+                ShowExportArtworkDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_UNSUPPORTED_FILE_MESSAGE.ToString(),
-                new Action(ShowUnsupportedFileFormatDialog));
+                ShowUnsupportedFileFormatDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SHOW_UNABLE_TO_EXPORT_MESSAGE.ToString(),
-                new Action(ShowUnableToExportDialog));
+                ShowUnableToExportDialog);
             ArtworkSectionViewModel.Messenger.Register(Message.SELECT_ALL_STROKES_MESSAGE.ToString(),
-                new Action(SelectAllStrokes));
+                SelectAllStrokes);
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace FP.UI.View.Sections
         /// <summary>
         /// Show export artwork dialog from the ViewModel
         /// </summary>
-        public void ShowExportArworkDialog()
+        public void ShowExportArtworkDialog()
         {
             SaveFileDialog savefileDialog = new SaveFileDialog();
 
